@@ -1,0 +1,71 @@
+using System;
+using Microsoft.Extensions.Options;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.Threading.Tasks;
+using Ixtetor.Galralin.Data;
+using Ixtetor.Galralin.DependencyInjection;
+using Ixtetor.Galralin.IdentityDevice.Encryption;
+using Ixtetor.Galralin.Validation;
+
+namespace Ixtetor.Galralin.IdentityDevice.Devices;
+
+[Dependency(TryRegister = true)]
+public class DefaultIdentityDeviceValidator : IIdentityDeviceValidator, ITransientDependency
+{
+    private readonly IObjectValidator _objectValidator;
+    private readonly IIdentityDeviceEncryptionService encryptionService;
+    private readonly IIdentityDeviceOldIdFixer oldIdFixer;
+    private readonly IdentityDeviceOptions options;
+
+    public DefaultIdentityDeviceValidator(IObjectValidator objectValidator, IIdentityDeviceEncryptionService encryptionService, IIdentityDeviceOldIdFixer oldIdFixer, IOptionsMonitor<IdentityDeviceOptions> options)
+    {
+        _objectValidator = objectValidator;
+        this.encryptionService = encryptionService;
+        this.oldIdFixer = oldIdFixer;
+        this.options = options.CurrentValue;
+    }
+
+    public virtual async Task<List<ValidationResult>> GetErrorsAsync(DeviceInfo device, bool full = true)
+    {
+        var deviceValidationResult = new ValidationResult("device info missing", new[] { "device" });
+        var errors = new List<ValidationResult>();
+        if (device == null)
+        {
+            errors.Add(deviceValidationResult);
+            return errors;
+        }
+
+        if (device.Id.IsNullOrWhiteSpace() || device.Id.Length < 10)
+        {
+            errors.AddIfNotContains(deviceValidationResult);
+            return errors;
+        }
+        if (!encryptionService.TryDecrypt(device.Id, out _))
+        {
+            if (options.Validation.ValidateId == true)
+            {
+                errors.AddIfNotContains(deviceValidationResult);
+                return errors;
+            }
+        }
+        else if (!((device as IHasExtraProperties).GetProperty("OldId") as string).IsNullOrWhiteSpace())
+        {
+            await oldIdFixer.FixAsync(device);
+            return errors;
+        }
+
+        if (full == true && (
+            device.Name.IsNullOrWhiteSpace() || device.Name.Length < 1
+            || device.Os.IsNullOrWhiteSpace() || device.Os.Length < 1
+            || device.Model.IsNullOrWhiteSpace() || device.Model.Length < 1
+            ))
+        {
+            errors.AddIfNotContains(deviceValidationResult);
+        }
+
+        var resultValidations = await _objectValidator.GetErrorsAsync(device, "device", false);
+        errors.AddRange(resultValidations);
+        return errors;
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using Ixtetor.Galralin.Security.Claims;
+
+namespace Ixtetor.Galralin.Users;
+
+public static class IdentityDeviceCurrentUserExtensions
+{
+    public static Guid? FindDeviceId(this ICurrentUser currentUser)
+    {
+        var claimValue = currentUser.FindClaimValue("device_id");
+        if (!claimValue.IsNullOrWhiteSpace() && Guid.TryParse(claimValue, out Guid deviceId))
+        {
+            return deviceId;
+        }
+
+        return null;
+    }
+}
