@@ -2,6 +2,10 @@ using Ixtetor.Galralin.Modularity;
 
 namespace Ixtetor.Galralin.IdentityDevice;
 
+public class GalralinIdentityDeviceContractsModule : GalralinModule
+{
+}
+
 public static class GalralinIdentityDeviceErrorCodes
 {
     public const string DeviceRequired = "Ixtetor.IdentityDevice:010001";

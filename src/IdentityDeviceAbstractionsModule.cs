@@ -1,3 +1,4 @@
+using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Ixtetor.Galralin.IdentityDevice.DeviceClientInfo;
 using Ixtetor.Galralin.IdentityDevice.Devices;
@@ -17,7 +18,10 @@ public class IdentityDeviceAbstractionsModule : GalralinModule
     public override void ConfigureServices(ServiceConfigurationContext context)
     {
         var configuration = context.Services.GetConfiguration();
-        Configure<IdentityDeviceEncryptionOptions>(configuration.GetSection("Identity:Device:Encryption"));
+        var encryptionSection = configuration.GetSection("Identity:Device:Encryption");
+        Configure<IdentityDeviceEncryptionOptions>(encryptionSection);
+        // Binding appends a configured array to the default one: the configured IV replaces it instead.
+        Configure<IdentityDeviceEncryptionOptions>(options => options.InitVectorBytes = encryptionSection.GetValue("InitVectorBytes", options.InitVectorBytes));
         Configure<GalralinDeviceClientOptions>(configuration.GetSection("Identity:Device:ClientInfo"));
         context.Services.AddSingleton<ICurrentDeviceAccessor>(AsyncLocalCurrentDeviceAccessor.Instance);
 
