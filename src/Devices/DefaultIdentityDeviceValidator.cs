@@ -36,7 +36,7 @@ public class DefaultIdentityDeviceValidator : IIdentityDeviceValidator, ITransie
             return errors;
         }
 
-        if (device.Id.IsNullOrWhiteSpace() || device.Id.Length < 10)
+        if (device.Id.IsNullOrWhiteSpace() || device.Id.Length < DeviceConsts.DeviceIdMinLength)
         {
             errors.AddIfNotContains(deviceValidationResult);
             return errors;
@@ -56,9 +56,9 @@ public class DefaultIdentityDeviceValidator : IIdentityDeviceValidator, ITransie
         }
 
         if (full == true && (
-            device.Name.IsNullOrWhiteSpace() || device.Name.Length < 1
-            || device.Os.IsNullOrWhiteSpace() || device.Os.Length < 1
-            || device.Model.IsNullOrWhiteSpace() || device.Model.Length < 1
+            device.Name.IsNullOrWhiteSpace() || device.Name.Length < DeviceConsts.NameMinLength
+            || device.Os.IsNullOrWhiteSpace() || device.Os.Length < DeviceConsts.OsMinLength
+            || device.Model.IsNullOrWhiteSpace() || device.Model.Length < DeviceConsts.ModelMinLength
             ))
         {
             errors.AddIfNotContains(deviceValidationResult);

@@ -1,4 +1,5 @@
 using System;
+using Ixtetor.Galralin.IdentityDevice;
 using Ixtetor.Galralin.Security.Claims;
 
 namespace Ixtetor.Galralin.Users;
@@ -7,7 +8,7 @@ public static class IdentityDeviceCurrentUserExtensions
 {
     public static Guid? FindDeviceId(this ICurrentUser currentUser)
     {
-        var claimValue = currentUser.FindClaimValue("device_id");
+        var claimValue = currentUser.FindClaimValue(GalralinIdentityDeviceClaimTypes.DeviceId);
         if (!claimValue.IsNullOrWhiteSpace() && Guid.TryParse(claimValue, out Guid deviceId))
         {
             return deviceId;
