@@ -10,11 +10,11 @@ public class AsyncLocalCurrentDeviceAccessor : ICurrentDeviceAccessor
     {
         get
         {
-            return _currentScope.Value!;
+            return _currentScope.Value;
         }
         set
         {
-            _currentScope.Value = value!;
+            _currentScope.Value = value;
         }
     }
 

@@ -6,6 +6,6 @@ public static class CurrentDeviceExtensions
 {
     public static Guid GetId(this ICurrentDevice currentDevice)
     {
-        return currentDevice.Id!.Value;
+        return currentDevice.Id.Value;
     }
 }

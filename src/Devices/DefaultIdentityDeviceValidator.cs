@@ -43,19 +43,19 @@ public class DefaultIdentityDeviceValidator : IIdentityDeviceValidator, ITransie
         }
         if (!encryptionService.TryDecrypt(device.Id, out _))
         {
-            if (options.Validation.ValidateId == true)
+            if (options.Validation.ValidateId)
             {
                 errors.AddIfNotContains(deviceValidationResult);
                 return errors;
             }
         }
-        else if (!((device as IHasExtraProperties).GetProperty("OldId") as string).IsNullOrWhiteSpace())
+        else if (!(device.GetProperty("OldId") as string).IsNullOrWhiteSpace())
         {
             await oldIdFixer.FixAsync(device);
             return errors;
         }
 
-        if (full == true && (
+        if (full && (
             device.Name.IsNullOrWhiteSpace() || device.Name.Length < DeviceConsts.NameMinLength
             || device.Os.IsNullOrWhiteSpace() || device.Os.Length < DeviceConsts.OsMinLength
             || device.Model.IsNullOrWhiteSpace() || device.Model.Length < DeviceConsts.ModelMinLength

@@ -23,12 +23,12 @@ public class NullIdentityDeviceManager : IIdentityDeviceManager, ISingletonDepen
     }
     public Task<BasicDeviceInfo> FindAsync(Guid id, bool activeOnly = true)
     {
-        return Task.FromResult<BasicDeviceInfo>(null!);
+        return Task.FromResult<BasicDeviceInfo>(null);
     }
 
     public Task<BasicDeviceInfo> FindAsync(Guid userId, string deviceId, bool activeOnly = true)
     {
-        return Task.FromResult<BasicDeviceInfo>(null!);
+        return Task.FromResult<BasicDeviceInfo>(null);
     }
 
     public Task<BasicDeviceInfo> GetAsync(Guid id)
