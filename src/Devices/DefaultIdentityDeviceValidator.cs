@@ -64,8 +64,7 @@ public class DefaultIdentityDeviceValidator : IIdentityDeviceValidator, ITransie
             errors.AddIfNotContains(deviceValidationResult);
         }
 
-        var resultValidations = await _objectValidator.GetErrorsAsync(device, "device", false);
-        errors.AddRange(resultValidations);
+        errors.AddRange(await _objectValidator.GetErrorsAsync(device, "device", false));
         return errors;
     }
 }

@@ -68,14 +68,12 @@ public static class DeviceGrantResultExtensions
         {
             return IdentityDeviceSecurityLogActionConsts.DeviceGrantSucceeded;
         }
-        var action = result.Failure switch
+        return result.Failure switch
         {
             DeviceGrantFailure.DeviceNotAllowed => IdentityDeviceSecurityLogActionConsts.DeviceNotAllowed,
             DeviceGrantFailure.DeviceNotFound => IdentityDeviceSecurityLogActionConsts.DeviceNotFound,
             DeviceGrantFailure.Unknown => IdentityDeviceSecurityLogActionConsts.DeviceGrantFailUnknown,
             _ => $"{IdentityDeviceSecurityLogActionConsts.DeviceGrantFailUnknown},{result.Failure}"
         };
-
-        return action;
     }
 }

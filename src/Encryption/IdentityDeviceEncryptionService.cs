@@ -46,12 +46,11 @@ public class IdentityDeviceEncryptionService : IIdentityDeviceEncryptionService,
         }
 
         var keyBytes = Encoding.UTF8.GetBytes(Options.DefaultPassPhrase);
-        var initVectorBytes = Options.InitVectorBytes;
 
         using (var aes = Aes.Create())
         {
             aes.Key = keyBytes;
-            aes.IV = initVectorBytes;
+            aes.IV = Options.InitVectorBytes;
             aes.Mode = CipherMode.CBC;
             aes.Padding = PaddingMode.PKCS7;
 
@@ -72,12 +71,11 @@ public class IdentityDeviceEncryptionService : IIdentityDeviceEncryptionService,
 
         var encryptedBytes = Convert.FromBase64String(cipherText);
         var keyBytes = Encoding.UTF8.GetBytes(Options.DefaultPassPhrase);
-        var initVectorBytes = Options.InitVectorBytes;
 
         using (var aes = Aes.Create())
         {
             aes.Key = keyBytes;
-            aes.IV = initVectorBytes;
+            aes.IV = Options.InitVectorBytes;
             aes.Mode = CipherMode.CBC;
             aes.Padding = PaddingMode.PKCS7;
 
