@@ -29,7 +29,7 @@ public class CurrentDevice : ICurrentDevice, ITransientDependency
     {
         var parentScope = _currentDeviceAccessor.Current;
         _currentDeviceAccessor.Current = device?.Clone();
-        return new DisposeAction<(ICurrentDeviceAccessor accessor, BasicDeviceInfo parentUser)>(static (state) =>
+        return new DisposeAction<(ICurrentDeviceAccessor accessor, BasicDeviceInfo parentDevice)>(static (state) =>
         {
             var (accessor, parentDevice) = state;
             accessor.Current = parentDevice;
